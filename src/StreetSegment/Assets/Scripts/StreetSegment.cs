@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class StreetSegment : MonoBehaviour
+{
+    void Start ()
+    {
+	}
+	
+	void Update ()
+    {
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainMenuHandler : MonoBehaviour
+{
+    public void LoadScene(string sceneName)
+    {
+        Application.LoadLevel(sceneName);
+    }
+}
