@@ -85,7 +85,6 @@ namespace UnityEngine
                 gameObject.destroyed = true;
             Objects.Clear();
             Routines.Clear();
-            DestroyAtEndOfFrame.Clear();
 
             Application.loadedLevelName = levelName;
             Building = true;

@@ -13,10 +13,20 @@ static class Play
         Load(scene);
     }
 
+    // A scene of the test's own, or one of the example's.
     public static void Load(string scene)
     {
+        Scenes.Register();
         Application.LoadLevel(scene);
         Engine.Frame(0);
+    }
+
+    public const float Step = 0.02f;
+
+    public static void OneSecond()
+    {
+        for (int i = 0; i < 50; i++)
+            Engine.Frame(Step);
     }
 
     // What Debug.Log and Debug.LogError write while the action runs.

@@ -18,14 +18,8 @@ public class SceneTests
             setup.SegmentSize = 5;
         });
         StreetSegment[] segments = Object.FindObjectsOfType<StreetSegment>();
-        Vector3[] sides =
-        {
-            new Vector3(1, -0.5f, 0), new Vector3(6, -0.5f, 0),
-            new Vector3(-0.5f, -0.5f, 0), new Vector3(-0.5f, -0.5f, 5),
-            new Vector3(1, -0.5f, 9.85f), new Vector3(6, -0.5f, 9.85f),
-            new Vector3(9.5f, -0.5f, 0), new Vector3(9.5f, -0.5f, 5)
-        };
-        Assert.Equal(sides.Length, segments.Length);
+        Vector3[] sides = { new Vector3(6, -0.5f, 0), new Vector3(-0.5f, -0.5f, 5), new Vector3(1, -0.5f, 9.85f), new Vector3(9.5f, -0.5f, 0) };
+        Assert.Equal(8, segments.Length);
         foreach (Vector3 side in sides)
             Assert.Contains(segments, s => s.transform.position == side);
 

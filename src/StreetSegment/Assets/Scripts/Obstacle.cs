@@ -29,6 +29,28 @@ public class Obstacle : MonoBehaviour
 
     public void Setup()
     {
+        switch (ObstacleType)
+        {
+            case ObstacleType.Tree:
+                Obstacle1 = Tree1;
+                Obstacle2 = Tree2;
+                break;
+            case ObstacleType.LampPost:
+                Obstacle1 = LampPost1;
+                Obstacle2 = LampPost2;
+                break;
+            case ObstacleType.Sign:
+                Obstacle1 = Sign1;
+                Obstacle2 = Sign2;
+                break;
+        }
+
+        Tree1.SetActive(Obstacle1 == Tree1);
+        Tree2.SetActive(Obstacle2 == Tree2);
+        Sign1.SetActive(Obstacle1 == Sign1);
+        Sign2.SetActive(Obstacle2 == Sign2);
+        LampPost1.SetActive(Obstacle1 == LampPost1);
+        LampPost2.SetActive(Obstacle2 == LampPost2);
     }
 	
 	void Update ()

@@ -92,6 +92,7 @@ public class ObstacleControlSetup : MonoBehaviour
         {
             DestroyImmediate(obstacles[i].gameObject);
         }
+        Control.Obstacles.Clear();
     }
 
     void DEBUG_SetCorrectSelection(int obsNumber, Obstacle obstacle)
