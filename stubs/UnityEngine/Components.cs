@@ -6,31 +6,28 @@ namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        Dictionary<string, int> integers = new Dictionary<string, int>();
-        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
 
         public void SetInteger(string name, int value)
         {
-            integers[name] = value;
+            parameters[name] = value;
         }
 
         public int GetInteger(string name)
         {
-            int value;
-            integers.TryGetValue(name, out value);
-            return value;
+            object value;
+            return parameters.TryGetValue(name, out value) ? (int)value : 0;
         }
 
         public void SetBool(string name, bool value)
         {
-            bools[name] = value;
+            parameters[name] = value;
         }
 
         public bool GetBool(string name)
         {
-            bool value;
-            bools.TryGetValue(name, out value);
-            return value;
+            object value;
+            return parameters.TryGetValue(name, out value) && (bool)value;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

@@ -64,7 +64,7 @@ namespace UnityEngine
                     Routines.Remove(routine);
             }
 
-            foreach (GameObject gameObject in DestroyAtEndOfFrame.ToArray())
+            foreach (GameObject gameObject in DestroyAtEndOfFrame)
                 Object.DestroyImmediate(gameObject);
             DestroyAtEndOfFrame.Clear();
             if (LevelToLoad != null)
