@@ -8,7 +8,8 @@ using Object = UnityEngine.Object;
 
 class Program
 {
-    const float Step = 0.02f;
+    const int FramesPerSecond = 50;
+    const float Step = 1f / FramesPerSecond;
 
     static readonly Dictionary<string, KeyCode[]> Commands = new Dictionary<string, KeyCode[]>
     {
@@ -29,20 +30,21 @@ class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
+            string command = line.Trim();
             KeyCode[] keys;
-            if (!Commands.TryGetValue(line.Trim(), out keys))
+            if (!Commands.TryGetValue(command, out keys))
             {
                 Console.WriteLine("unknown command: " + line + " (play, left, right, r, or an empty line to wait)");
                 continue;
             }
 
-            MainMenuHandler menu = Object.FindObjectOfType<MainMenuHandler>();
-            if (line.Trim() == "play" && menu != null)
+            MainMenuHandler menu = command == "play" ? Object.FindObjectOfType<MainMenuHandler>() : null;
+            if (menu != null)
                 menu.LoadScene("Gameplay");
 
             Engine.Frame(Step, keys);
             Console.WriteLine(Screen());
-            for (int i = 1; i < 1 / Step; i++)
+            for (int i = 1; i < FramesPerSecond; i++)
                 Engine.Frame(Step);
             Console.WriteLine(Screen());
         }
