@@ -1,6 +1,5 @@
 // Stand-in for Unity's engine: the player loop, scenes, coroutines, input, time and logging.
-// Engine is this stand-in's own entry, not Unity's: the host registers the code that builds each scene
-// by name in Scenes, and runs the game one frame at a time with Frame.
+// Engine is its own entry, not Unity's: Scenes builds each scene by name, Frame runs one frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;

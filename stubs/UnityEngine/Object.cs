@@ -206,7 +206,7 @@ namespace UnityEngine
         }
     }
 
-    // Position is the world position, kept as an offset from the parent; rotation and scale are only held.
+    // Position is world, kept as an offset from the parent; rotation and scale are only held.
     public class Transform : Component
     {
         Transform parentTransform;

@@ -33,7 +33,11 @@ public class GameplayTests
         Assert.Equal((near.PartAtDistance - distance) * near.PartMultiplier, near.Obstacle2.transform.position.x, 4);
         Assert.Equal(0, obstacles[9].Obstacle1.transform.position.x);
 
+        StreetSegmentSetup.Instance.SegmentSize = 0.5f;
         StreetSegmentSetup.Instance.StreetLength = 12;
+        Engine.Frame(Play.Step);
+        Assert.Equal(obstacles, ObstacleControl.Instance.Obstacles);
+        StreetSegmentSetup.Instance.SegmentSize = 10;
         Engine.Frame(Play.Step);
         Assert.Equal(10, ObstacleControl.Instance.Obstacles.Count);
         Assert.Empty(ObstacleControl.Instance.Obstacles.Intersect(obstacles));

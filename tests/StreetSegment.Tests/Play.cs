@@ -13,7 +13,6 @@ static class Play
         Load(scene);
     }
 
-    // A scene of the test's own, or one of the example's.
     public static void Load(string scene)
     {
         Scenes.Register();

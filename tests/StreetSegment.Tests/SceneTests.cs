@@ -89,7 +89,8 @@ public class SceneTests
         });
         for (int i = 0; i < 20; i++)
         {
-            Vector3 scale = ((GameObject)Object.Instantiate(tree)).transform.localScale;
+            tree = (GameObject)Object.Instantiate(tree);
+            Vector3 scale = tree.transform.localScale;
             Assert.InRange(scale.y, 2, 3);
             Assert.InRange(scale.z, 0.599f, 0.801f);
         }

@@ -48,6 +48,8 @@ public class ObstacleControlSetup : MonoBehaviour
 
     void Setup()
     {
+        if (SegmentSize < 1)
+            return;
         int obsNumber = 0;
         DestroyOldObstacles();
 

@@ -5,11 +5,14 @@ public class RandomScale : MonoBehaviour
 {
     public float ValueMin;
     public float ValueMax;
+    public Vector3 BaseScale;
 
 	// Use this for initialization
 	void Awake ()
     {
-        Vector3 scale = transform.localScale;
+        if (BaseScale == Vector3.zero)
+            BaseScale = transform.localScale;
+        Vector3 scale = BaseScale;
         transform.localScale = scale + new Vector3(0, UnityEngine.Random.Range(ValueMin, ValueMax), UnityEngine.Random.Range(ValueMin, ValueMax) * -0.2f);
     }
 

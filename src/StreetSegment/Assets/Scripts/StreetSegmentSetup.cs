@@ -39,6 +39,8 @@ public class StreetSegmentSetup : MonoBehaviour
 
     void CreateStreet()
     {
+        if (SegmentSize < 1)
+            return;
         DestroyOldStreet();
         for (int x = 1; x <= StreetLength; x += (int)SegmentSize)
         {
