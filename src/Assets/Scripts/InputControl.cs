@@ -100,7 +100,7 @@ public class InputControl : MonoBehaviour
 
         if (IsFinished)
         {
-            GoToFinishPoisition();
+            GoToFinishPosition();
             return;
         }
 
@@ -221,7 +221,7 @@ public class InputControl : MonoBehaviour
         transform.position += new Vector3(0, 0, moveVector.z);
     }
 
-    void GoToFinishPoisition()
+    void GoToFinishPosition()
     {
         float moveDelta = MoveSpeed * Time.deltaTime;
         Vector3 moveVector = FinishPosition.transform.position - transform.position;
