@@ -12,7 +12,7 @@ public class RandomScale : MonoBehaviour
     {
         if (BaseScale == Vector3.zero)
             BaseScale = transform.localScale;
-        transform.localScale = BaseScale + new Vector3(0, UnityEngine.Random.Range(ValueMin, ValueMax), UnityEngine.Random.Range(ValueMin, ValueMax) * -0.2f);
+        transform.localScale = BaseScale + new Vector3(0, Random.Range(ValueMin, ValueMax), Random.Range(ValueMin, ValueMax) * -0.2f);
     }
 
 	void Start ()

@@ -35,7 +35,7 @@ public class TrafficSpawner : MonoBehaviour
 
     void SpawnVehicle()
     {
-        SecondsSinceLastSpawn = UnityEngine.Random.Range(0, 1);
+        SecondsSinceLastSpawn = Random.Range(0, 1);
 
         if (VehiclesToSpawn.Count <= 0)
         {
@@ -43,7 +43,7 @@ public class TrafficSpawner : MonoBehaviour
             return;
         }
 
-        GameObject toSpawn = VehiclesToSpawn[UnityEngine.Random.Range(0, VehiclesToSpawn.Count)];
+        GameObject toSpawn = VehiclesToSpawn[Random.Range(0, VehiclesToSpawn.Count)];
         GameObject spawnedVehicle = (GameObject)Instantiate(toSpawn);
         spawnedVehicle.transform.parent = transform;
         spawnedVehicle.transform.position = transform.position;
