@@ -168,7 +168,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static KeyCode[] Keys = new KeyCode[0];
+        internal static KeyCode[] Keys;
 
         public static bool GetKeyDown(KeyCode key)
         {
