@@ -167,23 +167,23 @@ public class InputControl : MonoBehaviour
         {
             case ObstacleType.LampPost:
                 if(correct)
-                    CameraAnimator.SetInteger("StateInt", 10);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.LampPost_Success);
                 else
-                    CameraAnimator.SetInteger("StateInt", 11);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.LampPost_Fail);
 
                 break;
             case ObstacleType.Sign:
                 if (correct)
-                    CameraAnimator.SetInteger("StateInt", 20);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.Sign_Success);
                 else
-                    CameraAnimator.SetInteger("StateInt", 21);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.Sign_Fail);
 
                 break;
             case ObstacleType.Tree:
                 if (correct)
-                    CameraAnimator.SetInteger("StateInt", 30);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.Tree_Success);
                 else
-                    CameraAnimator.SetInteger("StateInt", 31);
+                    CameraAnimator.SetInteger("StateInt", (int)PlayerStateInt.Tree_fail);
                 break;
         }
         NextObstacle.Selection = selection;
